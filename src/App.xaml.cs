@@ -1,0 +1,67 @@
+using System;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using ObreRix;
+
+namespace EvveRen
+{
+
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        private WindowsTheme systrayTheme = WindowsTheme.Light;
+
+        private ThemeWatcher themeWatcher;
+
+        public static EventHandler<ThemeChangedArgument> WindowsThemeChanged;
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            this.themeWatcher = new ThemeWatcher();
+            // Read the current theme before watching starts, so systrayTheme is correct from the
+            // first moment.
+            systrayTheme = themeWatcher.GetWindowsTheme();
+            themeWatcher.StartThemeWatching();
+
+            // The handler sits on a static field that outlives this instance; removing it first
+            // keeps exactly one subscription.
+            if (WindowsThemeChanged != null)
+            {
+                WindowsThemeChanged -= OnWindowsThemeChanged;
+            }
+
+            WindowsThemeChanged += OnWindowsThemeChanged;
+
+            base.OnStartup(e);
+        }
+
+        private void OnWindowsThemeChanged(object sender, ThemeChangedArgument e)
+        {
+            systrayTheme = e.WindowsTheme;
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            base.OnExit(e);
+            try
+            {
+                if (WindowsThemeChanged != null)
+                {
+                    WindowsThemeChanged -= OnWindowsThemeChanged;
+                }
+                Current?.Shutdown();
+                // Kill ends the process even when foreground threads would otherwise keep it
+                // alive.
+                Process.GetCurrentProcess()?.Kill();
+
+            }
+            catch(Exception)
+            {
+
+            }
+        }
+    }
+}
