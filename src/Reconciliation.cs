@@ -1,4 +1,3 @@
-using EvveRen.InformationalObjects;
 using System.Linq;
 using System.Runtime.ConstrainedExecution;
 using System.Xml.Serialization;
