@@ -393,8 +393,9 @@ namespace EvveRen
         {
             string[] returnValue = new string[8];
 
-            // let's perform a regex replace - " inside a field becomes '
-            string find = "(?<!^|,)\"(?!(,|$))";
+            // let's perform a regex replace - " inside a field becomes ' (fields split on the file's own separator)
+            string separator = Regex.Escape(fieldSeparator);
+            string find = "(?<!^|" + separator + ")\"(?!(" + separator + "|$))";
             string replace = "$1'";
 
             string brokenLineFixed = Regex.Replace(brokenLine, find, replace, RegexOptions.Multiline);
