@@ -69,7 +69,7 @@ namespace EvveRen
                         {
                             dataRow = DtTemp.NewRow();
                             String[] fields = new string[2];
-                            fields = Reconciliation.ParseMalformedLine(content, separator);
+                            fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
 
                             // Widens the table to fit this line, e.g. 4 fields with the offset of
                             // 2 need 6 columns, so Column3 to Column5 are added when only 3 exist.
@@ -145,7 +145,7 @@ namespace EvveRen
                         {
                             dataRow = DtTemp.NewRow();
                             String[] fields = new string[2];
-                            fields = Reconciliation.ParseMalformedLine(content, separator);
+                            fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
 
                             if (fields.Length + columnOffset > maxColumns)
                             {/* when the number of fields is bigger than the number of columns, need to increase the number of columns */
