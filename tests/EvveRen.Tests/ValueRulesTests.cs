@@ -1,6 +1,10 @@
 using EvveRen;
 using Xunit;
 
+// CurrencyHandler fills its static tables on first use and Reconcile sets the static
+// Reconciliation.rliRepository, as the single-threaded program expects: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvveRen.Tests
 {
     /// <summary>
