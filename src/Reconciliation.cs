@@ -531,8 +531,9 @@ namespace EvveRen
                     continue;
                 }
 
-                int bestScore = candidates.Max(c => ScoreCandidate(p, repository, line, c));
-                List<ReconciliationLineItem> best = candidates.Where(c => ScoreCandidate(p, repository, line, c) == bestScore).ToList();
+                Dictionary<ReconciliationLineItem, int> scores = candidates.ToDictionary(c => c, c => ScoreCandidate(p, repository, line, c));
+                int bestScore = scores.Values.Max();
+                List<ReconciliationLineItem> best = candidates.Where(c => scores[c] == bestScore).ToList();
 
                 if (best.Count == 1)
                 {
