@@ -382,7 +382,8 @@ namespace EvveRen
                 // Every row below repeats it to shift its cells by one column.
                 if (Reconciliation.rliRepository.file3TotalRows != 0)
                 {
-                    //add 2 extra columns
+                    //add 3 extra columns
+                    columnCount++;
                     columnCount++;
                     columnCount++;
                 }

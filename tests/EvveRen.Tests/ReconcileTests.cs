@@ -261,6 +261,10 @@ namespace EvveRen.Tests
             Assert.Equal(Line(2, 3).Id, third.BestMatchId);
             Assert.Equal(new[] { 3, 2, 1 }, new[] { r.file3TotalRows, r.file3RowsSkipped, r.file1RowsSkipped });
             Assert.Contains(Tuple.Create("3", 3, 1, Text("ReconciliationExcludedReasonNotValidData")), r.queriesExclusionsList);
+
+            DataRow header = new MainWindowViewModel(true).DTSummary.Rows[1];
+            Assert.Equal(Text("SummaryTextFile3LineCount"), header[3]);
+            Assert.Equal(Text("SummaryTextSumFile3Gross"), header[12]);
         }
 
         [Fact]
