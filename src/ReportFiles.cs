@@ -61,7 +61,7 @@ namespace EvveRen
 
                                 // The details are split with the separator of the file they came
                                 // from, and are rewritten with commas.
-                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file1FieldSeparator);
+                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file1FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
 
 
                                 // Each report line is the file id, then the row id, then the
@@ -79,7 +79,7 @@ namespace EvveRen
                             if (queriesExclusionsFileId == 2)
                             {
                                 string[] splitQuery = new string[2];
-                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file2FieldSeparator);
+                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file2FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
                                 StringBuilder queryText = new StringBuilder("2");
                                 queryText.Append("," + queriesExclusionsRowId.ToString());
                                 for (int j = 0; j < splitQuery.Length; j++)
@@ -92,7 +92,7 @@ namespace EvveRen
                             if (queriesExclusionsFileId == 3)
                             {
                                 string[] splitQuery = new string[2];
-                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file3FieldSeparator);
+                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file3FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
                                 StringBuilder queryText = new StringBuilder("3");
                                 queryText.Append("," + queriesExclusionsRowId.ToString());
                                 for (int k = 0; k < splitQuery.Length; k++)
