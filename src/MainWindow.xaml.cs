@@ -627,6 +627,15 @@ namespace EvveRen
         }
 
         /// <summary>
+        /// A Second* cell of a result with no second line takes no edit.
+        /// </summary>
+        private void resultsDataGrid_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
+        {
+            ReconciliationResult result = e.Row.Item as ReconciliationResult;
+            e.Cancel = result != null && result.SecondFileId == 0 && Array.IndexOf(FieldPaths, e.Column.SortMemberPath) >= 4;
+        }
+
+        /// <summary>
         /// Finds the clicked cell and offers only the entries that apply to its result.
         /// </summary>
         private void resultsDataGrid_ContextMenuOpening(object sender, ContextMenuEventArgs e)
