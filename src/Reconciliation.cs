@@ -45,15 +45,9 @@ namespace EvveRen
         {
             ReconciliationLineItemRepository repository = new ReconciliationLineItemRepository(new List<ReconciliationLineItem>());
 
-            repository.file1NameWithPath = p.File1;
-            repository.file2NameWithPath = p.File2;
-            repository.file3NameWithPath = p.File3;
             repository.file1NameWithoutPath = Path.GetFileName(p.File1);
             repository.file2NameWithoutPath = Path.GetFileName(p.File2);
             repository.file3NameWithoutPath = Path.GetFileName(p.File3);
-            repository.file1FieldSeparator = p.File1FieldSeparator;
-            repository.file2FieldSeparator = p.File2FieldSeparator;
-            repository.file3FieldSeparator = p.File3FieldSeparator;
             repository.file1FileType = p.File1FileType;
             repository.file2FileType = p.File2FileType;
             repository.file3FileType = p.File3FileType;
@@ -144,10 +138,18 @@ namespace EvveRen
 
         /// <summary>
         /// Reads every record of one file into the repository as lines with the given FileId, or
-        /// into queriesExclusionsList when left out, and sets that file's row counters.
+        /// into queriesExclusionsList when left out, and sets that file's path, separator and row
+        /// counters. A sheet is read through its CSV copy, which the queries and the export then
+        /// read too.
         /// </summary>
         private static void ReadInputFile(ReconciliationParameters p, ReconciliationLineItemRepository repository, InputFile file, int fileId)
         {
+            if (file.FileType == 1)
+            {
+                file.Name = WriteSheetAsCsv(file);
+                file.FieldSeparator = ",";
+            }
+
             string fileNumber = file.Number.ToString();
             List<int[]> skipRows = ParseSkipRows(file.SkipRows);
             int totalRows = 0;
@@ -194,18 +196,24 @@ namespace EvveRen
 
             if (file.Number == 1)
             {
+                repository.file1NameWithPath = file.Name;
+                repository.file1FieldSeparator = file.FieldSeparator;
                 repository.file1TotalRows = totalRows;
                 repository.file1RowsSkipped = rowsSkipped;
                 repository.file1DoubleValue = doubleValues;
             }
             else if (file.Number == 2)
             {
+                repository.file2NameWithPath = file.Name;
+                repository.file2FieldSeparator = file.FieldSeparator;
                 repository.file2TotalRows = totalRows;
                 repository.file2RowsSkipped = rowsSkipped;
                 repository.file2DoubleValue = doubleValues;
             }
             else
             {
+                repository.file3NameWithPath = file.Name;
+                repository.file3FieldSeparator = file.FieldSeparator;
                 repository.file3TotalRows = totalRows;
                 repository.file3RowsSkipped = rowsSkipped;
                 repository.file3DoubleValue = doubleValues;
@@ -240,60 +248,74 @@ namespace EvveRen
         }
 
         /// <summary>
-        /// Gives each record's fields in order; null for a CSV line that is malformed beyond
-        /// repair. An Excel row gives its cells' text from column 1 to the sheet's last used
-        /// column, and a date cell its date in the file's date format.
+        /// Writes the file's sheet (SheetName when given, else sheet number SheetToUse) as a CSV
+        /// file in the temp folder and gives its path: one record for each used row, with its
+        /// cells from column 1 to the sheet's last used column, every field quoted and separated
+        /// by ",". A date cell gives its date in the file's date format, a number cell its number
+        /// in the invariant culture, any other cell its text.
+        /// </summary>
+        private static string WriteSheetAsCsv(InputFile file)
+        {
+            string csvFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            List<string> records = new List<string>();
+
+            using (XLWorkbook workbook = new XLWorkbook(file.Name))
+            {
+                IXLWorksheet sheet = string.IsNullOrEmpty(file.SheetName) ? workbook.Worksheet(file.SheetToUse) : workbook.Worksheet(file.SheetName);
+                IXLColumn lastColumn = sheet.LastColumnUsed();
+                int columns = (lastColumn == null) ? 0 : lastColumn.ColumnNumber();
+
+                foreach (IXLRow row in sheet.RowsUsed())
+                {
+                    string[] fields = new string[columns];
+                    for (int c = 0; c < columns; ++c)
+                    {
+                        IXLCell cell = row.Cell(c + 1);
+                        string text;
+                        if (cell.DataType == XLDataType.DateTime && !string.IsNullOrEmpty(file.DateFormat))
+                        {
+                            text = cell.GetDateTime().ToString(file.DateFormat, CultureInfo.InvariantCulture);
+                        }
+                        else if (cell.DataType == XLDataType.Number)
+                        {
+                            text = cell.GetDouble().ToString(CultureInfo.InvariantCulture);
+                        }
+                        else
+                        {
+                            text = cell.GetFormattedString();
+                        }
+                        fields[c] = "\"" + text.Replace("\"", "\"\"") + "\"";
+                    }
+                    records.Add(string.Join(",", fields));
+                }
+            }
+            File.WriteAllLines(csvFile, records);
+            return csvFile;
+        }
+
+        /// <summary>
+        /// Gives each record's fields in order; null for a line that is malformed beyond repair.
         /// </summary>
         private static IEnumerable<string[]> ReadRecords(InputFile file)
         {
-            if (file.FileType == 1)
+            using (TextFieldParser parser = new TextFieldParser(file.Name))
             {
-                using (XLWorkbook workbook = new XLWorkbook(file.Name))
-                {
-                    IXLWorksheet sheet = string.IsNullOrEmpty(file.SheetName) ? workbook.Worksheet(file.SheetToUse) : workbook.Worksheet(file.SheetName);
-                    IXLColumn lastColumn = sheet.LastColumnUsed();
-                    int columns = (lastColumn == null) ? 0 : lastColumn.ColumnNumber();
+                parser.SetDelimiters(new string[] { file.FieldSeparator });
+                parser.HasFieldsEnclosedInQuotes = true;
 
-                    foreach (IXLRow row in sheet.RowsUsed())
-                    {
-                        string[] fields = new string[columns];
-                        for (int c = 0; c < columns; ++c)
-                        {
-                            IXLCell cell = row.Cell(c + 1);
-                            if (cell.DataType == XLDataType.DateTime && !string.IsNullOrEmpty(file.DateFormat))
-                            {
-                                fields[c] = cell.GetDateTime().ToString(file.DateFormat, CultureInfo.InvariantCulture);
-                            }
-                            else
-                            {
-                                fields[c] = cell.GetFormattedString();
-                            }
-                        }
-                        yield return fields;
-                    }
-                }
-            }
-            else
-            {
-                using (TextFieldParser parser = new TextFieldParser(file.Name))
+                while (!parser.EndOfData)
                 {
-                    parser.SetDelimiters(new string[] { file.FieldSeparator });
-                    parser.HasFieldsEnclosedInQuotes = true;
-
-                    while (!parser.EndOfData)
+                    string[] fields;
+                    try
                     {
-                        string[] fields;
-                        try
-                        {
-                            fields = parser.ReadFields();
-                        }
-                        catch (MalformedLineException)
-                        {
-                            // a second, looser parse; null when the line still cannot be read
-                            fields = ParseMalformedLine(parser.ErrorLine, file.FieldSeparator);
-                        }
-                        yield return fields;
+                        fields = parser.ReadFields();
                     }
+                    catch (MalformedLineException)
+                    {
+                        // a second, looser parse; null when the line still cannot be read
+                        fields = ParseMalformedLine(parser.ErrorLine, file.FieldSeparator);
+                    }
+                    yield return fields;
                 }
             }
         }

@@ -198,6 +198,9 @@ namespace EvveRen.Tests
                 sheet.Cell(3, 1).Value = new DateTime(2024, 3, 16);
                 sheet.Cell(3, 2).Value = "INV10";
                 sheet.Cell(3, 4).Value = 8;
+                sheet.Cell(4, 1).Value = new DateTime(2024, 3, 17);
+                sheet.Cell(4, 4).Value = 1234;
+                sheet.Cell(4, 4).Style.NumberFormat.Format = "#,##0";
                 workbook.SaveAs(path);
             }
             ReconciliationParameters p = Parameters(path, path);
@@ -208,12 +211,14 @@ namespace EvveRen.Tests
             p.File2SheetName = "Data";
             Reconciliation.Reconcile(p);
 
-            Assert.Equal(3, Reconciliation.rliRepository.file1TotalRows);
-            Assert.Equal(2, Reconciliation.rliRepository.goodMatches);
+            Assert.Equal(4, Reconciliation.rliRepository.file1TotalRows);
+            Assert.Equal(3, Reconciliation.rliRepository.goodMatches);
             Assert.Equal(20240315, Line(1, 2).Date);
             Assert.Equal("INV9", Line(1, 2).Reference1);
             Assert.Equal("12.50", Line(1, 2).MainValue);
             Assert.Equal(7, Line(1, 3).MatchingValue);
+            Assert.Equal("1234.00", Line(1, 4).MainValue);
+            Assert.Contains(Tuple.Create(1, 1, "\"Date\",\"\",\"\",\"\""), Reconciliation.rliRepository.queriesExclusionsContentList);
         }
 
         [Fact]
