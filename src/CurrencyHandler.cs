@@ -531,8 +531,8 @@ namespace EvveRen
             // The input must not be null, because Trim is called on it directly.
             text = text.Trim();
             string temp = text;
-            // Thin spaces become plain spaces in temp only. The separator counts below are taken
-            // from text.
+            // Thin spaces become plain spaces in temp, and the separator counts below are taken
+            // from temp, so thin spaces count as spaces.
             const string unicodeSpaceChar = "\u2009";
             temp = temp.Replace(unicodeSpaceChar, " ");
             // These will be used in iffy situations to determine whether or not a string can be qualified for another method of parsing, if our current approach is a bust.
@@ -545,7 +545,7 @@ namespace EvveRen
             // on lastOccurringChar is false.
             char lastOccurringChar = '\x0f';
             // first we need to see how many commas and spaces there are
-            foreach (char c in text)
+            foreach (char c in temp)
             {
                 // check if we are dealing with a comma
                 if (c == ',')

@@ -193,12 +193,13 @@ namespace EvveRen
                 this.Details = temp_Edit.Details;
                 this.Value = temp_Edit.Value;
                 // Restoring through the setters sends each reverted field to the main window
-                // again, so the reconciliation results follow the rollback. Each reverted field is
-                // also added to Changes if it is not already listed.
+                // again, so the reconciliation results follow the rollback. Changes, which those
+                // setters add to, is then put back as it was.
                 this.ModifiedDate = temp_Edit.ModifiedDate;
                 this.ModifiedReference = temp_Edit.ModifiedReference;
                 this.ModifiedDetails = temp_Edit.ModifiedDetails;
                 this.ModifiedValue = temp_Edit.ModifiedValue;
+                this.Changes = temp_Edit.Changes;
                 this.UserComment = temp_Edit.UserComment;
 
                 m_Editing = false;

@@ -26,8 +26,8 @@ namespace EvveRen
         private string printReportName { get; set; }
 
         /// <summary>
-        /// The window is taller than it is wide, so the print handlers set a portrait page
-        /// orientation.
+        /// The window is taller than it is wide, and with no document orientation given the print
+        /// handlers set a portrait page orientation.
         /// </summary>
         public PrintPreview()
         {
@@ -48,8 +48,6 @@ namespace EvveRen
             this.currentlyUsingLandscape = useLandscape;
             this.DocumentLandscape = documentLandscape;
             this.DocumentPortrait = documentPortrait;
-            // The window is wider than it is tall, so printing from this window sets a landscape
-            // ticket whatever the orientation button shows.
             this.WindowWidth = 1200;
             this.WindowHeight = 800;
             // Named controls exist only after InitializeComponent, so the printer list has to be
@@ -105,8 +103,8 @@ namespace EvveRen
         {
             ComboBoxPrinterSelect.Items.Clear();
 
-            var printServer = new LocalPrintServer();
-            PrintQueueCollection printQueuesOnLocalServer = printServer.GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections });
+            using var printServer = new LocalPrintServer();
+            using PrintQueueCollection printQueuesOnLocalServer = printServer.GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections });
 
             foreach (PrintQueue printer in printQueuesOnLocalServer)
             {
@@ -218,13 +216,14 @@ namespace EvveRen
             paginatorSource = this.viewer.Document as IDocumentPaginatorSource;
 
             var dialog = new PrintDialog();
-            PrintQueueCollection printers = new LocalPrintServer().GetPrintQueues();
+            using LocalPrintServer printServer = new LocalPrintServer();
+            // The same queue kinds as the combo box lists, network connections included.
+            using PrintQueueCollection printers = printServer.GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections });
             // Looks the queue up by the full name shown in the combo box.
             dialog.PrintQueue = printers.FirstOrDefault(n => n.FullName == ComboBoxPrinterSelect.Text);
 
-            // The ticket orientation comes from the stored window size, not from
-            // currentlyUsingLandscape.
-            if (this.WindowHeight > this.WindowWidth)
+            // The ticket orientation follows the document the viewer holds.
+            if (!this.currentlyUsingLandscape)
             {
                 dialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             }
@@ -245,7 +244,7 @@ namespace EvveRen
                 result = System.Windows.MessageBox.Show(
                     EvveRen.Properties.Resources.ResourceManager.GetString("PrintFail", TranslationSource.Instance.CurrentCulture),
                     "",
-                    MessageBoxButton.OK, MessageBoxImage.Question);
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             // Reached after both success and failure, so the window closes either way.

@@ -361,29 +361,34 @@ namespace EvveRen
             if (m_Editing)
             {
                 // Restoring goes through the public setters, so date and value checks, audit flags
-                // and change notifications run again for each field that differs.
+                // and change notifications run again for each field that differs. An empty date or
+                // value fails those checks, so it is put back directly.
                 FirstId = temp_ReconciliationResult.FirstId;
                 Accepted = temp_ReconciliationResult.Accepted;
                 FirstRowId = temp_ReconciliationResult.FirstRowId;
                 FirstFileId = temp_ReconciliationResult.FirstFileId;
+                if (temp_ReconciliationResult.FirstDate.Length == 0) { m_FirstDate = ""; NotifyPropertyChanged("FirstDate"); }
                 FirstDate = temp_ReconciliationResult.FirstDate;
                 FirstReference = temp_ReconciliationResult.FirstReference;
                 FirstDetails = temp_ReconciliationResult.FirstDetails;
+                if (temp_ReconciliationResult.FirstValue.Length == 0) { m_FirstValue = ""; NotifyPropertyChanged("FirstValue"); }
                 FirstValue = temp_ReconciliationResult.FirstValue;
                 FirstResult = temp_ReconciliationResult.FirstResult;
                 PotentialMatches = temp_ReconciliationResult.PotentialMatches;
                 SecondId = temp_ReconciliationResult.SecondId;
                 SecondRowId = temp_ReconciliationResult.SecondRowId;
                 SecondFileId = temp_ReconciliationResult.SecondFileId;
+                if (temp_ReconciliationResult.SecondDate.Length == 0) { m_SecondDate = ""; NotifyPropertyChanged("SecondDate"); }
                 SecondDate = temp_ReconciliationResult.SecondDate;
                 SecondReference = temp_ReconciliationResult.SecondReference;
                 SecondDetails = temp_ReconciliationResult.SecondDetails;
+                if (temp_ReconciliationResult.SecondValue.Length == 0) { m_SecondValue = ""; NotifyPropertyChanged("SecondValue"); }
                 SecondValue = temp_ReconciliationResult.SecondValue;
                 MatchingComments = temp_ReconciliationResult.MatchingComments;
-                // AuditValue is restored after the date, reference, details and value setters, so
-                // the snapshot replaces any audit bits those setters OR in while restoring.
-                AuditValue = temp_ReconciliationResult.AuditValue;
                 UserComment = temp_ReconciliationResult.UserComment;
+                // AuditValue is restored after the date, reference, details, value and comment
+                // setters, so the snapshot replaces any audit bits those setters OR in while restoring.
+                AuditValue = temp_ReconciliationResult.AuditValue;
                 MatchingType = temp_ReconciliationResult.MatchingType;
                 m_Editing = false;
             }

@@ -320,5 +320,22 @@ namespace EvveRen.Tests
             Assert.Equal(Reconciliation.rliRepository.MapCommentValueToStr(7), rows[3]["Column0"]);
             Assert.Equal(new Dictionary<int, int> { { 32, 2 }, { 33, 3 }, { 7, 4 }, { 1, 5 }, { 36, 6 }, { 37, 9 }, { 38, 10 }, { 39, 13 }, { 40, 14 } }, model.buttonRowMappings);
         }
+
+        [Fact]
+        public void ResultsList_ChangesMadeWithTheSwitchOffRaiseOneResetWhenItIsSetBack()
+        {
+            ReconciliationResults results = new ReconciliationResults();
+            List<System.Collections.Specialized.NotifyCollectionChangedAction> raised = new List<System.Collections.Specialized.NotifyCollectionChangedAction>();
+            results.CollectionChanged += (sender, e) => raised.Add(e.Action);
+
+            ReconciliationResultConfig.TriggerAuditChanges = false;
+            results.Add(new ReconciliationResult());
+            results.Add(new ReconciliationResult());
+            Assert.Empty(raised);
+            ReconciliationResultConfig.TriggerAuditChanges = true;
+            results.RemoveAt(0);
+
+            Assert.Equal(new[] { System.Collections.Specialized.NotifyCollectionChangedAction.Reset, System.Collections.Specialized.NotifyCollectionChangedAction.Remove }, raised);
+        }
     }
 }

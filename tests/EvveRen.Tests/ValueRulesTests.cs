@@ -22,6 +22,7 @@ namespace EvveRen.Tests
         [InlineData("1.234.567,89", 1234567.89, "", "")]
         [InlineData("(1,234.50)", -1234.50, "", "")]
         [InlineData("5-", -5, "", "")]
+        [InlineData("1\u2009234\u2009567.89", 1234567.89, "", "")]
         public void IsValidDecimalValueReadsSymbolsCodesGroupingAndSigns(string text, double expected, string symbol, string code)
         {
             var result = CurrencyHandler.IsValidDecimalValue(text);
