@@ -10,15 +10,19 @@ namespace EvveRen
         {
             if (ReconciliationResultConfig.TriggerAuditChanges)
                 base.OnCollectionChanged(e);
-            else
+            else if (!resetPending)
             {
-                ReconciliationResultConfig.AuditChangesResumed -= RaiseReset;
+                resetPending = true;
                 ReconciliationResultConfig.AuditChangesResumed += RaiseReset;
             }
         }
 
+        // True from the first silent change until the Reset is raised, so the list subscribes once.
+        private bool resetPending;
+
         private void RaiseReset()
         {
+            resetPending = false;
             ReconciliationResultConfig.AuditChangesResumed -= RaiseReset;
             base.OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -325,7 +326,7 @@ namespace EvveRen.Tests
         public void ResultsList_ChangesMadeWithTheSwitchOffRaiseOneResetWhenItIsSetBack()
         {
             ReconciliationResults results = new ReconciliationResults();
-            List<System.Collections.Specialized.NotifyCollectionChangedAction> raised = new List<System.Collections.Specialized.NotifyCollectionChangedAction>();
+            List<NotifyCollectionChangedAction> raised = new List<NotifyCollectionChangedAction>();
             results.CollectionChanged += (sender, e) => raised.Add(e.Action);
 
             ReconciliationResultConfig.TriggerAuditChanges = false;
@@ -335,7 +336,7 @@ namespace EvveRen.Tests
             ReconciliationResultConfig.TriggerAuditChanges = true;
             results.RemoveAt(0);
 
-            Assert.Equal(new[] { System.Collections.Specialized.NotifyCollectionChangedAction.Reset, System.Collections.Specialized.NotifyCollectionChangedAction.Remove }, raised);
+            Assert.Equal(new[] { NotifyCollectionChangedAction.Reset, NotifyCollectionChangedAction.Remove }, raised);
         }
     }
 }
