@@ -58,10 +58,7 @@ public class FirstDateSortComparer : IComparer
         return returnVal;
     }
 }
-}
 
-namespace EvveRen
-{
 public class FirstValueSortComparer : IComparer
 {
     private System.ComponentModel.ListSortDirection sortDirection;
