@@ -73,29 +73,29 @@ namespace EvveRen
                         // generated again, a new button starts at "+" whatever was clicked before.
                         btn_MatchWithValue.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_MatchWithValue_click));
                         return btn_MatchWithValue;
-                    case 32:
+                    case ReconciliationLineItemRepository.F1_NOMATCH:
                         var btn_f1NoMatch = new Button { Content = "+" };
                         btn_f1NoMatch.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f1NoMatch_click));
                         return btn_f1NoMatch;
-                    case 37:
+                    case ReconciliationLineItemRepository.F2_NOMATCH:
                         var btn_f2NoMatch = new Button { Content = "+" };
                         btn_f2NoMatch.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f2NoMatch_click));
                         return btn_f2NoMatch;
-                    case 33:
+                    case ReconciliationLineItemRepository.F1_NOMATCH_ZERO:
                         var btn_f1NoMatchZero = new Button { Content = "+" };
                         btn_f1NoMatchZero.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f1NoMatchZero_click));
                         return btn_f1NoMatchZero;
-                    case 38:
+                    case ReconciliationLineItemRepository.F2_NOMATCH_ZERO:
                         var btn_f2NoMatchZero = new Button { Content = "+" };
                         btn_f2NoMatchZero.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f2NoMatchZero_click));
                         return btn_f2NoMatchZero;
-                    case 34:
+                    case ReconciliationLineItemRepository.F1_USER_MODIFIED:
                         // Code 34 has no unaccept partner. Its button always shows "+", and every
                         // click calls the accept method again.
                         var btn_userModified = new Button { Content = "+" };
                         btn_userModified.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_userModified_click));
                         return btn_userModified;
-                    case 36:
+                    case ReconciliationLineItemRepository.POTENTIAL_MATCH:
                         var btn_potentialMatch = new Button { Content = "+" };
                         btn_potentialMatch.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_potentialMatch_click));
                         return btn_potentialMatch;
@@ -315,71 +315,71 @@ namespace EvveRen
             var row = (dataItem as System.Data.DataRowView);
             if ((null != row) && (null != row["Column1"]))
             {
-                int accept = 0;
+                int code = 0;
                 if (row["Column1"] == System.DBNull.Value)
                 {
-                    accept = 0;
+                    code = 0;
                 }
                 else
                 {
                     try
                     {
-                        accept = (int)row["Column1"];
+                        code = (int)row["Column1"];
                     }
                     catch (Exception)
                     {
-                        accept = 0;
+                        code = 0;
                     }
                 }
 
                 var defaultButton = new Button();
                 defaultButton.Visibility = Visibility.Hidden;
 
-                switch (accept)
+                switch (code)
                 {
                     case 0:
                         //no button 
                         return defaultButton;
                     case 1: case 2: case 3: case 4: case 5: case 6: case 7: case 8:
                     case 9: case 10: case 11: case 12: case 13: case 14: case 15:
-                        var btn_MatchWithValue = new Button { Content = "+", Tag = accept };
+                        var btn_MatchWithValue = new Button { Content = "+", Tag = code };
                         btn_MatchWithValue.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_MatchWithValue_click));
                         return btn_MatchWithValue;
-                    case 32:
+                    case ReconciliationLineItemRepository.F1_NOMATCH:
                         var btn_f1NoMatch = new Button { Content = "+" };
                         btn_f1NoMatch.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f1NoMatch_click));
                         return btn_f1NoMatch;
-                    case 37:
+                    case ReconciliationLineItemRepository.F2_NOMATCH:
                         var btn_f2NoMatch = new Button { Content = "+" };
                         btn_f2NoMatch.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f2NoMatch_click));
                         return btn_f2NoMatch;
-                    case 33:
+                    case ReconciliationLineItemRepository.F1_NOMATCH_ZERO:
                         var btn_f1NoMatchZero = new Button { Content = "+" };
                         btn_f1NoMatchZero.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f1NoMatchZero_click));
                         return btn_f1NoMatchZero;
-                    case 38:
+                    case ReconciliationLineItemRepository.F2_NOMATCH_ZERO:
                         var btn_f2NoMatchZero = new Button { Content = "+" };
                         btn_f2NoMatchZero.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_f2NoMatchZero_click));
                         return btn_f2NoMatchZero;
-                    case 34:
+                    case ReconciliationLineItemRepository.F1_USER_MODIFIED:
                         var btn_userModified = new Button { Content = "+" };
                         btn_userModified.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_userModified_click));
                         return btn_userModified;
-                    case 36:
+                    case ReconciliationLineItemRepository.POTENTIAL_MATCH:
                         var btn_potentialMatch = new Button { Content = "+" };
                         btn_potentialMatch.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_potentialMatch_click));
                         return btn_potentialMatch;
                     // Codes 39 to 41 exist only in this column. In the accept column they fall to
                     // the hidden default.
-                    case 39:
+                    case ReconciliationLineItemRepository.ALL_ITEMS:
                         var btn_allItems = new Button { Content = "+" };
                         btn_allItems.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_allItems_click));
                         return btn_allItems;
-                    case 40:
+                    case ReconciliationLineItemRepository.ALL_UNMATCHED:
                         var btn_allUnmatched = new Button { Content = "+" };
                         btn_allUnmatched.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_allUnmatched_click));
                         return btn_allUnmatched;
-                    case 41:
+                    case ReconciliationLineItemRepository.ALL_USER_MODIFIED:
                         var btn_allUserModified = new Button { Content = "+" };
                         btn_allUserModified.AddHandler(Button.ClickEvent, new RoutedEventHandler(btn_allUserModified_click));
                         return btn_allUserModified;
@@ -400,13 +400,13 @@ namespace EvveRen
         private void btn_MatchWithValue_click(Object sender, RoutedEventArgs e)
         {
             Button btn = sender as Button;
-            int accept = 0;
+            int code = 0;
             if (null != btn)
             {
-                accept = (int)btn.Tag;
+                code = (int)btn.Tag;
             }
 
-            ((MainWindow)Application.Current.MainWindow).MatchWithValue_Resolution(accept);
+            ((MainWindow)Application.Current.MainWindow).MatchWithValue_Resolution(code);
         }
 
         private void btn_f1NoMatch_click(Object sender, RoutedEventArgs e)
