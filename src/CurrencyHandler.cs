@@ -217,12 +217,11 @@ namespace EvveRen
 
                         // if we have a currency code e.g. 'USD' then we need to figure out the currency symbol
                         // used by the code (e.g '$' would be the corresponding currency symbol for code 'USD')
-                        string out2;
                         // If currencyCodeMap has no symbol for the code, the code itself is
                         // reported as the symbol and currencyCode stays empty.
-                        if (TryGetCurrencySymbol(tempString, out out2))
+                        if (TryGetCurrencySymbol(tempString, out string symbol))
                         {
-                            currencySymbol = out2;
+                            currencySymbol = symbol;
                             currencyCode = tempString;
                         }
                         else
@@ -293,10 +292,9 @@ namespace EvveRen
                         else
                         {
                             tempString = ISOCurrencyCode;
-                            string out3;
-                            if (TryGetCurrencySymbol(tempString, out out3))
+                            if (TryGetCurrencySymbol(tempString, out string symbol))
                             {
-                                currencySymbol = out3;
+                                currencySymbol = symbol;
                                 currencyCode = tempString;
                             }
                             else
@@ -343,17 +341,16 @@ namespace EvveRen
                 else
                 {
                     // all is ok, so lets return with decimal value
-                    var text2 = text.Substring(index);
                     // GetDecimalValue handles the separators, including stripping a trailing '.'
                     // or ','.
-                    if (GetDecimalValue(text2, out decimal testValue2))
+                    if (GetDecimalValue(text.Substring(index), out decimal parsedValue))
                     {
-                        return Tuple.Create(true, testValue2, currencySymbol, currencyCode, codeWarning);
+                        return Tuple.Create(true, parsedValue, currencySymbol, currencyCode, codeWarning);
                     }
                     else
                     {
-                        // testValue2 is zero when parsing fails.
-                        return Tuple.Create(false, testValue2, currencySymbol, currencyCode, codeWarning);
+                        // parsedValue is zero when parsing fails.
+                        return Tuple.Create(false, parsedValue, currencySymbol, currencyCode, codeWarning);
                     }
                 }
             }
@@ -400,10 +397,9 @@ namespace EvveRen
                         // Swaps an alias such as "STG" for its ISO code before looking up the
                         // symbol.
                         tempString = ISOCurrencyCode;
-                        string out4;
-                        if (TryGetCurrencySymbol(tempString, out out4))
+                        if (TryGetCurrencySymbol(tempString, out string symbol))
                         {
-                            currencySymbol = out4;
+                            currencySymbol = symbol;
                             currencyCode = tempString;
                         }
                         else
@@ -420,14 +416,13 @@ namespace EvveRen
                     }
 
                     // all is ok, so lets return with decimal value
-                    string text2 = text.Substring(0, p + 1);
-                    if (GetDecimalValue(text2, out decimal testValue2))
+                    if (GetDecimalValue(text.Substring(0, p + 1), out decimal parsedValue))
                     {
-                        return Tuple.Create(true, testValue2, currencySymbol, currencyCode, codeWarning);
+                        return Tuple.Create(true, parsedValue, currencySymbol, currencyCode, codeWarning);
                     }
                     else
                     {
-                        return Tuple.Create(false, testValue2, currencySymbol, currencyCode, codeWarning);
+                        return Tuple.Create(false, parsedValue, currencySymbol, currencyCode, codeWarning);
                     }
                 }
 
@@ -472,10 +467,9 @@ namespace EvveRen
                         // if we are going by the IsCurrencyCode/IsCurrencySymbol method calls, then
                         // we need to ensure our tempString is a currency symbol if the user entered 'chf' - ensure we get currency symb 'SFR' e.g.
                         tempString = ISOCurrencyCode;
-                        string out5;
-                        if (TryGetCurrencySymbol(tempString, out out5))
+                        if (TryGetCurrencySymbol(tempString, out string symbol))
                         {
-                            currencySymbol = out5;
+                            currencySymbol = symbol;
                             currencyCode = tempString;
                         }
                         else
@@ -491,14 +485,13 @@ namespace EvveRen
                     }
 
                     // all is ok, so lets return with decimal value
-                    string text2 = text.Substring(0, p2 + 1);
-                    if (GetDecimalValue(text2, out decimal testValue2))
+                    if (GetDecimalValue(text.Substring(0, p2 + 1), out decimal parsedValue))
                     {
-                        return Tuple.Create(true, testValue2, currencySymbol, currencyCode, codeWarning);
+                        return Tuple.Create(true, parsedValue, currencySymbol, currencyCode, codeWarning);
                     }
                     else
                     {
-                        return Tuple.Create(false, testValue2, currencySymbol, currencyCode, codeWarning);
+                        return Tuple.Create(false, parsedValue, currencySymbol, currencyCode, codeWarning);
                     }
                 }
 
@@ -525,8 +518,8 @@ namespace EvveRen
         /// of the text's valid currency format.</returns>
         public static bool GetDecimalValue(string text, out decimal decValue)
         {
-            decimal variable;
-            bool variable2 = false;
+            decimal parsed;
+            bool keepSpaces = false;
 
             // The input must not be null, because Trim is called on it directly.
             text = text.Trim();
@@ -626,12 +619,12 @@ namespace EvveRen
 
                 if (((Regex.IsMatch(temp, RegexPattern) || Regex.IsMatch(temp, RegexPattern2))) || ((Regex.IsMatch(temp, RegexPatternNeg) || Regex.IsMatch(temp, RegexPatternNeg2))))
                 {
-                    variable2 = true;
+                    keepSpaces = true;
                 }
 
             }
 
-            if (variable2 == false)
+            if (keepSpaces == false)
             {
                 // Every other case strips all plain spaces as grouping.
                 if (occurrencesSpace > 0)
@@ -674,11 +667,11 @@ namespace EvveRen
             // A single comma with no dot selects de-DE, so "1,234" reads as 1.234, the same as
             // "1.234". NumberStyles.Currency also allows a leading or trailing sign, parentheses
             // for negatives, and the chosen culture's group separator.
-            var result = decimal.TryParse(temp, System.Globalization.NumberStyles.Currency, culture, out variable);
+            var result = decimal.TryParse(temp, System.Globalization.NumberStyles.Currency, culture, out parsed);
 
             if (result == true)
             {
-                decValue = variable;
+                decValue = parsed;
                 return result;
             }
 
@@ -784,7 +777,7 @@ namespace EvveRen
             // Returns every ISO code in currencyCodeMap. It also fills
             // UniqueCurrencySymbolCodeMappings, adds those symbols to SupplementaryCurrencyCodes
             // and builds the warning maps.
-            List<string> variable = new List<string>();
+            List<string> codes = new List<string>();
             List<string> occurringCurrencyCodeValues = new List<string>();
             Dictionary<string, string> currencyCodeVsSymbol = new Dictionary<string, string>();
 
@@ -799,7 +792,7 @@ namespace EvveRen
             // the unique symbol/code pairs are kept.
             foreach (var kvpPair in currencyCodeMap)
             {
-                variable.Add(kvpPair.Key);
+                codes.Add(kvpPair.Key);
                 // A symbol seen under a second, different code is marked as shared. "$" is used by
                 // several ISO codes, so it stays out of the unique mappings.
                 if (currencyCodeVsSymbol.ContainsKey(kvpPair.Value))
@@ -835,15 +828,13 @@ namespace EvveRen
             {
                 foreach (var kvpPair in UniqueCurrencySymbolCodeMappings)
                 {
-                    Tuple<string, int, int, string> temp;
                     // Hand-written entries take precedence; a generated entry is added only for a
                     // new key, and never with a warning. This lets IsStringCurrencyCode map such a
                     // symbol to its ISO code.
-                    if (!SupplementaryCurrencyCodes.TryGetValue(kvpPair.Key, out temp))
+                    if (!SupplementaryCurrencyCodes.ContainsKey(kvpPair.Key))
                     {
                         // add the unique currency symbol with its ISO currency code
-                        Tuple<string, int, int, string> temp2 = Tuple.Create(kvpPair.Value, 0, 0, "");
-                        SupplementaryCurrencyCodes.Add(kvpPair.Key, temp2);
+                        SupplementaryCurrencyCodes.Add(kvpPair.Key, Tuple.Create(kvpPair.Value, 0, 0, ""));
                     }
                 }
 
@@ -870,7 +861,7 @@ namespace EvveRen
                 WarningMappingsBuilt = true;
             }
 
-            return variable;
+            return codes;
         }
 
         /// <summary>
@@ -885,8 +876,8 @@ namespace EvveRen
         {
             // Collects one symbol per region English name, so the same symbol can appear several
             // times when regions share it.
-            List<string> tempCurrencyNameList = new List<string>();
-            List<string> variable = new List<string>();
+            List<string> regionNames = new List<string>();
+            List<string> symbols = new List<string>();
 
             foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.AllCultures))
             {
@@ -909,17 +900,17 @@ namespace EvveRen
                         }
                         if (ri != null)
                         {
-                            if (!tempCurrencyNameList.Contains(ri.EnglishName))
+                            if (!regionNames.Contains(ri.EnglishName))
                             {
-                                tempCurrencyNameList.Add(ri.EnglishName);
-                                variable.Add(ri.CurrencySymbol);
+                                regionNames.Add(ri.EnglishName);
+                                symbols.Add(ri.CurrencySymbol);
                             }
                         }
                     }
                 }
             }
 
-            return variable;
+            return symbols;
         }
 
         /// <summary>
@@ -930,7 +921,7 @@ namespace EvveRen
         public static Tuple<bool, int, int, string, int> IsStringCurrencyCode(string test, out string ISOCurrencyCode)
         {
             // Stays empty unless a match is found.
-            ISOCurrencyCode = ("");
+            ISOCurrencyCode = "";
 
             if (WarningMappingsBuilt == false)
             {
@@ -970,11 +961,10 @@ namespace EvveRen
                 // Aliases match case-insensitively, so "rmb" yields "CNY".
                 if (entry.Key.Equals(test, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    var tempTupleNotNecessary = entry.Value;
-                    ISOCurrencyCode = tempTupleNotNecessary.Item1;
+                    ISOCurrencyCode = entry.Value.Item1;
 
                     int warningCode = (int)CurrencyWarningInfo.None;
-                    if (tempTupleNotNecessary.Item2 != (int)CurrencyWarningInfo.None)
+                    if (entry.Value.Item2 != (int)CurrencyWarningInfo.None)
                     {
                         if (ReverseCurrencyMappingsWarning.ContainsKey(entry.Key))
                         {
@@ -984,7 +974,7 @@ namespace EvveRen
 
                     // Item5 is the warning counter, 0 when there is none. Item2 to Item4 are
                     // passed on from the table.
-                    return Tuple.Create(true, tempTupleNotNecessary.Item2, tempTupleNotNecessary.Item3, tempTupleNotNecessary.Item4, warningCode);
+                    return Tuple.Create(true, entry.Value.Item2, entry.Value.Item3, entry.Value.Item4, warningCode);
                 }
             }
 
@@ -1022,15 +1012,15 @@ namespace EvveRen
                 CurrencySymbols = getCurrencySymbols();
             }
 
-            // The loops break before incrementing i, so i ends below the count only on a match. a2
-            // then holds the matching position.
-            int a2 = -1;
+            // The loops break before incrementing i, so i ends below the count only on a match.
+            // matchIndex then holds the matching position.
+            int matchIndex = -1;
             int i = 0, j = CurrencySymbols.Count;
             foreach (string cSymbol in CurrencySymbols)
             {
                 if (cSymbol.Equals(test, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    a2 = i;
+                    matchIndex = i;
                     break;
                 }
                 i += 1;
@@ -1039,7 +1029,7 @@ namespace EvveRen
             if (i < j)
             {
                 // Returns the list's own spelling, which normalises the input's case.
-                return CurrencySymbols.ElementAt(a2);
+                return CurrencySymbols.ElementAt(matchIndex);
             }
 
             i = 0;
@@ -1048,7 +1038,7 @@ namespace EvveRen
             {
                 if (cSymbol.Key.Equals(test, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    a2 = i;
+                    matchIndex = i;
                     break;
                 }
                 i += 1;
@@ -1063,7 +1053,7 @@ namespace EvveRen
                 string outSymb = "";
                 // An alias such as "RMB" resolves to the symbol stored for its ISO code. If no
                 // symbol is stored, the input comes back unchanged.
-                if (TryGetCurrencySymbol(SupplementaryCurrencyCodes.ElementAt(a2).Value.Item1, out outSymb))
+                if (TryGetCurrencySymbol(SupplementaryCurrencyCodes.ElementAt(matchIndex).Value.Item1, out outSymb))
                 {
                     return outSymb;
                 }
