@@ -61,10 +61,9 @@ namespace EvveRen
 
                     // The cast needs the application's main window to be a MainWindow and to
                     // already exist. Otherwise this setter throws.
-                    MainWindow aMW = (MainWindow)Application.Current.MainWindow;
                     // The fourth argument identifies the field to the results: 0 date, 1
                     // reference, 2 details, 3 value.
-                    aMW.UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 0, value);
+                    ((MainWindow)Application.Current.MainWindow).UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 0, value);
                     NotifyPropertyChanged("ModifiedDate");
                 }
             }
@@ -84,8 +83,7 @@ namespace EvveRen
                         this.Changes = this.Changes + "Reference;";
                     }
 
-                    MainWindow aMW = (MainWindow)Application.Current.MainWindow;
-                    aMW.UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 1, value);
+                    ((MainWindow)Application.Current.MainWindow).UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 1, value);
 
                     NotifyPropertyChanged("ModifiedReference");
                 }
@@ -106,8 +104,7 @@ namespace EvveRen
                         this.Changes = this.Changes + "Details;";
                     }
 
-                    MainWindow aMW = (MainWindow)Application.Current.MainWindow;
-                    aMW.UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 2, value);
+                    ((MainWindow)Application.Current.MainWindow).UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 2, value);
 
                     NotifyPropertyChanged("ModifiedDetails");
                 }
@@ -128,8 +125,7 @@ namespace EvveRen
                         this.Changes = this.Changes + "Value;";
                     }
 
-                    MainWindow aMW = (MainWindow)Application.Current.MainWindow;
-                    aMW.UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 3, value);
+                    ((MainWindow)Application.Current.MainWindow).UpdateReconciliationResults(this.RRId, this.FileId, this.IsFirstRecord, 3, value);
 
                     NotifyPropertyChanged("ModifiedValue");
                 }

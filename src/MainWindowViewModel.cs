@@ -56,8 +56,7 @@ namespace EvveRen
         {
             if (Reconciliation.rliRepository != null)
             {
-                List<ReconciliationLineItem> RLIItemsLocal = Reconciliation.rliRepository.FetchAll();
-               RLIItems = RLIItemsLocal;
+                RLIItems = Reconciliation.rliRepository.FetchAll();
 
                 return;
             }
@@ -148,11 +147,11 @@ namespace EvveRen
                 //giving text headers to Buttons
                 row = dtBreakdownSummary.NewRow();
                 row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("BreakdownSummaryTextFile1Text", TranslationSource.Instance.CurrentCulture) + " - " + Reconciliation.rliRepository.file1NameWithoutPath;
-                row[1] = (int)0;
+                row[1] = 0;
 
                 row[2] = "";
 
-                row[3] = (int)0;
+                row[3] = 0;
                 row[4] = EvveRen.Properties.Resources.ResourceManager.GetString("BreakdownSummaryTextFile1Text", TranslationSource.Instance.CurrentCulture) + " - " + Reconciliation.rliRepository.file1NameWithoutPath;
 
 
@@ -207,13 +206,13 @@ namespace EvveRen
                         int total = RLIItems.Where(x => x.FileId == 1).Where(x => x.MatchingValue == mValue).Count();
                         row = dtBreakdownSummary.NewRow();
                         row[0] = Reconciliation.rliRepository.MapCommentValueToStr(mValue);
-                        row[1] = (byte)mValue;
+                        row[1] = mValue;
                         // The distinct non-zero matching values of file 1 are used as keys
                         // directly. None of them may equal a MatchingValues member added earlier
                         // in this call, or Add throws.
-                        buttonRowMappings.Add((int)mValue, rowCounter);
+                        buttonRowMappings.Add(mValue, rowCounter);
                         row[2] = total;
-                        row[3] = (byte)mValue;
+                        row[3] = mValue;
                         row[4] = Reconciliation.rliRepository.MapCommentValueToStr(mValue);
                         dtBreakdownSummary.Rows.Add(row);
                         rowCounter++;
@@ -241,9 +240,9 @@ namespace EvveRen
                 // sum of only the file 1 rows emitted above.
                 row = dtBreakdownSummary.NewRow();
                 row[0] = "";
-                row[1] = (int)0;
+                row[1] = 0;
                 row[2] = GrandTotal;
-                row[3] = (int)0;
+                row[3] = 0;
                 row[4] = "";
                 dtBreakdownSummary.Rows.Add(row);
                 rowCounter++;
@@ -290,9 +289,9 @@ namespace EvveRen
                 // gets no per-value or potential-match rows.
                 row = dtBreakdownSummary.NewRow();
                 row[0] = "";
-                row[1] = (int)0;
+                row[1] = 0;
                 row[2] = GrandTotal2;
-                row[3] = (int)0;
+                row[3] = 0;
                 row[4] = "";
                 dtBreakdownSummary.Rows.Add(row);
                 rowCounter++;

@@ -149,7 +149,7 @@ namespace EvveRen
                 dialog.PrintTicket.PageOrientation = PageOrientation.Landscape;
             }
 
-            var paginatorSource = this.viewer.Document as IDocumentPaginatorSource;
+            var paginatorSource = this.viewer.Document;
             dialog.PrintDocument(paginatorSource.DocumentPaginator, "done");
         }
 
@@ -212,8 +212,7 @@ namespace EvveRen
         /// </summary>
         private void btn_printSelection(object sender, RoutedEventArgs e)
         {
-            IDocumentPaginatorSource paginatorSource;
-            paginatorSource = this.viewer.Document as IDocumentPaginatorSource;
+            IDocumentPaginatorSource paginatorSource = this.viewer.Document;
 
             var dialog = new PrintDialog();
             using LocalPrintServer printServer = new LocalPrintServer();
@@ -240,8 +239,7 @@ namespace EvveRen
             }
             catch
             {
-                MessageBoxResult result;
-                result = System.Windows.MessageBox.Show(
+                System.Windows.MessageBox.Show(
                     EvveRen.Properties.Resources.ResourceManager.GetString("PrintFail", TranslationSource.Instance.CurrentCulture),
                     "",
                     MessageBoxButton.OK, MessageBoxImage.Error);

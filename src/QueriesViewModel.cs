@@ -29,9 +29,7 @@ namespace EvveRen
             {
                 DataTable DtTemp = new DataTable();
                 DataRow dataRow = null;
-                String separator = "";
-                String file1NameWithPath = Reconciliation.rliRepository.file1NameWithPath;
-                separator = Reconciliation.rliRepository.file1FieldSeparator;
+                String separator = Reconciliation.rliRepository.file1FieldSeparator;
                 // The type lookup below reads file1queryTypes, so mapping is run first when it has
                 // not been done yet.
                 if (!Reconciliation.rliRepository.queryTypesMapped)
@@ -68,8 +66,7 @@ namespace EvveRen
                         if (queryType <= 1 || showWarnings)
                         {
                             dataRow = DtTemp.NewRow();
-                            String[] fields = new string[2];
-                            fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
+                            String[] fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
 
                             // Widens the table to fit this line, e.g. 4 fields with the offset of
                             // 2 need 6 columns, so Column3 to Column5 are added when only 3 exist.
@@ -118,9 +115,7 @@ namespace EvveRen
                 {
                     QueriesContent.MapQueryTypes();
                 }
-                String separator = "";
-                String file2NameWithPath = Reconciliation.rliRepository.file2NameWithPath;
-                separator = Reconciliation.rliRepository.file2FieldSeparator;
+                String separator = Reconciliation.rliRepository.file2FieldSeparator;
                 int maxColumns = 3;
                 DtTemp.Columns.Add(new DataColumn("Column0", typeof(string)));
                 DtTemp.Columns.Add(new DataColumn("Column1", typeof(string)));
@@ -144,8 +139,7 @@ namespace EvveRen
                         if (queryType <= 1 || showWarnings)
                         {
                             dataRow = DtTemp.NewRow();
-                            String[] fields = new string[2];
-                            fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
+                            String[] fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
 
                             if (fields.Length + columnOffset > maxColumns)
                             {/* when the number of fields is bigger than the number of columns, need to increase the number of columns */

@@ -36,7 +36,7 @@ namespace EvveRen
             {
                 returnValue = DateTime.ParseExact(date.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture).ToString(preferredDateFormat);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // if there is a problem with the date, keep going regardless
                 returnValue = "";
@@ -97,7 +97,7 @@ namespace EvveRen
                     while (!t.EndOfData)
                     {
 
-                        string[] currentRow = new string[8];
+                        string[] currentRow;
                         parsedLine = false;
 
                         try
@@ -105,7 +105,7 @@ namespace EvveRen
                             currentRow = t.ReadFields();
                             parsedLine = true;
                         }
-                        catch (MalformedLineException e)
+                        catch (MalformedLineException)
                         {
                             // ErrorLine holds the raw text of the line ReadFields rejected; this
                             // gives it a second, looser parse.
@@ -271,9 +271,7 @@ namespace EvveRen
         /// </summary>
         public static decimal PerformMathsModifications(decimal inputValue, MathsModificationItem inputMI)
         {
-            decimal returnValue = new decimal();
-
-            returnValue = inputValue;
+            decimal returnValue = inputValue;
 
             if (!inputMI.InUse)
             {
@@ -391,7 +389,7 @@ namespace EvveRen
         /// </summary>
         public static string[] ParseMalformedLine(string brokenLine, string fieldSeparator)
         {
-            string[] returnValue = new string[8];
+            string[] returnValue = null;
 
             // let's perform a regex replace - " inside a field becomes ' (fields split on the file's own separator)
             string separator = Regex.Escape(fieldSeparator);
@@ -401,11 +399,9 @@ namespace EvveRen
             string brokenLineFixed = Regex.Replace(brokenLine, find, replace, RegexOptions.Multiline);
 
             // Construct a TextFieldParser from the string
-            TextFieldParser parser1;
-
             // The repaired text is parsed from an in-memory UTF-8 copy rather than from the source
             // file.
-            parser1 = new Microsoft.VisualBasic.FileIO.TextFieldParser(new MemoryStream(Encoding.UTF8.GetBytes(brokenLineFixed)));
+            TextFieldParser parser1 = new TextFieldParser(new MemoryStream(Encoding.UTF8.GetBytes(brokenLineFixed)));
 
             // Lines beginning with # are treated as comments by the parser.
             parser1.CommentTokens = new string[] { "#" };
@@ -418,7 +414,7 @@ namespace EvveRen
                 returnValue = parser1.ReadFields();
                 passedColumns = true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // not sure what to do here
                 passedColumns = false;

@@ -57,10 +57,9 @@ namespace EvveRen
             {
                 if (value != m_FirstDate)
                 {
-                    DateTime dateTemp = DateTime.Today;
                     // The text must match preferredDateFormat exactly. A null provider means the
                     // current culture is used. On failure the stored date is left unchanged.
-                    if (DateTime.TryParseExact(value, Reconciliation.rliRepository.preferredDateFormat, null, System.Globalization.DateTimeStyles.None, out dateTemp))
+                    if (DateTime.TryParseExact(value, Reconciliation.rliRepository.preferredDateFormat, null, System.Globalization.DateTimeStyles.None, out _))
                     {
                         m_FirstDate = value;
                         // The new value is stored even when audit triggering is off. In that case
@@ -129,11 +128,10 @@ namespace EvveRen
             {
                 if (value != m_FirstValue)
                 {
-                    decimal decTemp = 0;
                     // Number style with the invariant culture accepts a sign, "," group separators
                     // and "." as the decimal point, so "-1,234.50" parses. The original text is
                     // stored, not a normalised number.
-                    if (Decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decTemp))
+                    if (Decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out _))
                     {
                         m_FirstValue = value;
                         if (ReconciliationResultConfig.TriggerAuditChanges)
@@ -170,8 +168,7 @@ namespace EvveRen
             {
                 if (value != m_SecondDate)
                 {
-                    DateTime dateTemp = DateTime.Today;
-                    if (DateTime.TryParseExact(value, Reconciliation.rliRepository.preferredDateFormat, null, System.Globalization.DateTimeStyles.None, out dateTemp))
+                    if (DateTime.TryParseExact(value, Reconciliation.rliRepository.preferredDateFormat, null, System.Globalization.DateTimeStyles.None, out _))
                     {
                         m_SecondDate = value;
                         if (ReconciliationResultConfig.TriggerAuditChanges)
@@ -237,8 +234,7 @@ namespace EvveRen
             {
                 if (value != m_SecondValue)
                 {
-                    decimal decTemp = 0;
-                    if (Decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decTemp))
+                    if (Decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out _))
                     {
                         m_SecondValue = value;
                         if (ReconciliationResultConfig.TriggerAuditChanges)
@@ -334,8 +330,7 @@ namespace EvveRen
                 {
                     if (ReconciliationResultConfig.TriggerAcceptChanges)
                     {
-                        MainWindow rMainwindow = (MainWindow)System.Windows.Application.Current.MainWindow;
-                        rMainwindow.UpdateUnsavedDataToTrue();
+                        ((MainWindow)System.Windows.Application.Current.MainWindow).UpdateUnsavedDataToTrue();
                     }
                 }
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));

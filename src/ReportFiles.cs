@@ -38,12 +38,9 @@ namespace EvveRen
                         QueriesFile.WriteLine(EvveRen.Properties.Resources.ResourceManager.GetString("PrintExportExportExcludedColumnHeaders", TranslationSource.Instance.CurrentCulture));
 
                         // The separators are read once here rather than on every entry.
-                        string file1FieldSeparator = "";
-                        string file2FieldSeparator = "";
-                        string file3FieldSeparator = "";
-                        file1FieldSeparator = Reconciliation.rliRepository.file1FieldSeparator;
-                        file2FieldSeparator = Reconciliation.rliRepository.file2FieldSeparator;
-                        file3FieldSeparator = Reconciliation.rliRepository.file3FieldSeparator;
+                        string file1FieldSeparator = Reconciliation.rliRepository.file1FieldSeparator;
+                        string file2FieldSeparator = Reconciliation.rliRepository.file2FieldSeparator;
+                        string file3FieldSeparator = Reconciliation.rliRepository.file3FieldSeparator;
                         //Populate queries/exclusions into report
                         foreach (var queryExclusionDetail in Reconciliation.rliRepository.queriesExclusionsContentList)
                         {
@@ -57,11 +54,10 @@ namespace EvveRen
 
                                 // Each file id matches at most one of these three blocks. Ids
                                 // outside 1 to 3 write no line.
-                                string[] splitQuery = new string[2];
 
                                 // The details are split with the separator of the file they came
                                 // from, and are rewritten with commas.
-                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file1FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
+                                string[] splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file1FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
 
 
                                 // Each report line is the file id, then the row id, then the
@@ -78,8 +74,7 @@ namespace EvveRen
                             // File 2
                             if (queriesExclusionsFileId == 2)
                             {
-                                string[] splitQuery = new string[2];
-                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file2FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
+                                string[] splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file2FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
                                 StringBuilder queryText = new StringBuilder("2");
                                 queryText.Append("," + queriesExclusionsRowId.ToString());
                                 for (int j = 0; j < splitQuery.Length; j++)
@@ -91,8 +86,7 @@ namespace EvveRen
                             // File 3
                             if (queriesExclusionsFileId == 3)
                             {
-                                string[] splitQuery = new string[2];
-                                splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file3FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
+                                string[] splitQuery = Reconciliation.ParseMalformedLine(queriesExclusionsMalformedDetails, file3FieldSeparator) ?? new string[] { queriesExclusionsMalformedDetails };
                                 StringBuilder queryText = new StringBuilder("3");
                                 queryText.Append("," + queriesExclusionsRowId.ToString());
                                 for (int k = 0; k < splitQuery.Length; k++)

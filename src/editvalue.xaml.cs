@@ -32,10 +32,9 @@ public partial class EditValue : Window
             // Type 0 expects yyyy-MM-dd; other text makes ParseExact throw in the constructor.
             if(passedType == 0)
             {
-                System.DateTime x = DateTime.ParseExact(currentValue, "yyyy-MM-dd", null);
                 // Assigning SelectedDate raises SelectedDateChanged, so Value is set even if the
                 // user picks nothing.
-                datePicker1.SelectedDate = x;
+                datePicker1.SelectedDate = DateTime.ParseExact(currentValue, "yyyy-MM-dd", null);
             }
             else
             {
@@ -61,7 +60,7 @@ public partial class EditValue : Window
                 {
                     // Parsed with the current culture; bad text throws FormatException, too large
                     // a number OverflowException.
-                    Decimal z = Convert.ToDecimal(editValueTextBox.Text);
+                    Convert.ToDecimal(editValueTextBox.Text);
                     isDecimal = true;
                 }
                 catch (Exception)
