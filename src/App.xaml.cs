@@ -12,7 +12,7 @@ namespace EvveRen
     /// </summary>
     public partial class App : Application
     {
-        private WindowsTheme systrayTheme = WindowsTheme.Light;
+        private WindowsTheme currentTheme = WindowsTheme.Light;
 
         private ThemeWatcher themeWatcher;
 
@@ -21,9 +21,9 @@ namespace EvveRen
         protected override void OnStartup(StartupEventArgs e)
         {
             this.themeWatcher = new ThemeWatcher();
-            // Read the current theme before watching starts, so systrayTheme is correct from the
+            // Read the current theme before watching starts, so currentTheme is correct from the
             // first moment.
-            systrayTheme = themeWatcher.GetWindowsTheme();
+            currentTheme = themeWatcher.GetWindowsTheme();
             themeWatcher.StartThemeWatching();
 
             // The handler sits on a static field that outlives this instance; removing it first
@@ -40,7 +40,7 @@ namespace EvveRen
 
         private void OnWindowsThemeChanged(object sender, ThemeChangedArgument e)
         {
-            systrayTheme = e.WindowsTheme;
+            currentTheme = e.WindowsTheme;
         }
 
         protected override void OnExit(ExitEventArgs e)

@@ -16,7 +16,7 @@ namespace EvveRen
     {
         public Edit() { }
 
-        private Edit temp_Edit = null;
+        private Edit snapshot = null;
 
         private string m_ModifiedDate = string.Empty;
         private string m_ModifiedReference = string.Empty;
@@ -172,7 +172,7 @@ namespace EvveRen
                 // MemberwiseClone is a shallow copy, and string fields are immutable, so the
                 // snapshot keeps the values as they were when the edit began. Repeated BeginEdit
                 // calls keep the first snapshot.
-                temp_Edit = this.MemberwiseClone() as Edit;
+                snapshot = this.MemberwiseClone() as Edit;
                 m_Editing = true;
             }
         }
@@ -181,22 +181,22 @@ namespace EvveRen
         {
             if (m_Editing)
             {
-                this.RRId = temp_Edit.RRId;
-                this.FileId = temp_Edit.FileId;
-                this.IsFirstRecord = temp_Edit.IsFirstRecord;
-                this.Date = temp_Edit.Date;
-                this.Reference = temp_Edit.Reference;
-                this.Details = temp_Edit.Details;
-                this.Value = temp_Edit.Value;
+                this.RRId = snapshot.RRId;
+                this.FileId = snapshot.FileId;
+                this.IsFirstRecord = snapshot.IsFirstRecord;
+                this.Date = snapshot.Date;
+                this.Reference = snapshot.Reference;
+                this.Details = snapshot.Details;
+                this.Value = snapshot.Value;
                 // Restoring through the setters sends each reverted field to the main window
                 // again, so the reconciliation results follow the rollback. Changes, which those
                 // setters add to, is then put back as it was.
-                this.ModifiedDate = temp_Edit.ModifiedDate;
-                this.ModifiedReference = temp_Edit.ModifiedReference;
-                this.ModifiedDetails = temp_Edit.ModifiedDetails;
-                this.ModifiedValue = temp_Edit.ModifiedValue;
-                this.Changes = temp_Edit.Changes;
-                this.UserComment = temp_Edit.UserComment;
+                this.ModifiedDate = snapshot.ModifiedDate;
+                this.ModifiedReference = snapshot.ModifiedReference;
+                this.ModifiedDetails = snapshot.ModifiedDetails;
+                this.ModifiedValue = snapshot.ModifiedValue;
+                this.Changes = snapshot.Changes;
+                this.UserComment = snapshot.UserComment;
 
                 m_Editing = false;
             }
@@ -208,7 +208,7 @@ namespace EvveRen
             {
                 // Committing only drops the snapshot, because each change was already sent when
                 // its setter ran.
-                temp_Edit = null;
+                snapshot = null;
                 m_Editing = false;
             }
         }

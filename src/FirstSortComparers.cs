@@ -16,35 +16,35 @@ public class FirstDateSortComparer : IComparer
     public int Compare(object x, object y)
     {
         // Items of any other type throw InvalidCastException.
-        ReconciliationResult temp1 = (ReconciliationResult)x;
-        ReconciliationResult temp2 = (ReconciliationResult)y;
+        ReconciliationResult resultLeft = (ReconciliationResult)x;
+        ReconciliationResult resultRight = (ReconciliationResult)y;
 
         // FirstDate must match preferredDateFormat exactly, otherwise ParseExact throws
         // FormatException and the sort fails.
-        DateTime a = DateTime.ParseExact(temp1.FirstDate, Reconciliation.rliRepository.preferredDateFormat, null);
-        DateTime b = DateTime.ParseExact(temp2.FirstDate, Reconciliation.rliRepository.preferredDateFormat, null);
+        DateTime a = DateTime.ParseExact(resultLeft.FirstDate, Reconciliation.rliRepository.preferredDateFormat, null);
+        DateTime b = DateTime.ParseExact(resultRight.FirstDate, Reconciliation.rliRepository.preferredDateFormat, null);
 
-        Int32 m1 = Int32.Parse(a.ToString("MM"));
-        Int32 y1 = Int32.Parse(a.ToString("yyyy"));
-        Int32 d1 = Int32.Parse(a.ToString("dd"));
+        Int32 month = Int32.Parse(a.ToString("MM"));
+        Int32 year = Int32.Parse(a.ToString("yyyy"));
+        Int32 day = Int32.Parse(a.ToString("dd"));
 
         // Digits form YYYYMMDD, so integer order equals calendar order; time of day is dropped, so
         // same-day results compare equal.
-        Int32 dinsert1 = Int32.Parse(y1.ToString("0000") + m1.ToString("00") + d1.ToString("00"));
+        Int32 leftArrangedDate = Int32.Parse(year.ToString("0000") + month.ToString("00") + day.ToString("00"));
 
-        m1 = Int32.Parse(b.ToString("MM"));
-        y1 = Int32.Parse(b.ToString("yyyy"));
-        d1 = Int32.Parse(b.ToString("dd"));
+        month = Int32.Parse(b.ToString("MM"));
+        year = Int32.Parse(b.ToString("yyyy"));
+        day = Int32.Parse(b.ToString("dd"));
 
-        Int32 dinsert2 = Int32.Parse(y1.ToString("0000") + m1.ToString("00") + d1.ToString("00"));
+        Int32 rightArrangedDate = Int32.Parse(year.ToString("0000") + month.ToString("00") + day.ToString("00"));
 
         int returnVal = 0;
 
-        if (dinsert1 > dinsert2)
+        if (leftArrangedDate > rightArrangedDate)
         {
             returnVal = 1;
         }
-        if (dinsert1 < dinsert2)
+        if (leftArrangedDate < rightArrangedDate)
         {
             returnVal = -1;
         }
@@ -68,17 +68,17 @@ public class FirstValueSortComparer : IComparer
     }
     public int Compare(object x, object y)
     {
-        ReconciliationResult temp1 = (ReconciliationResult)x;
-        ReconciliationResult temp2 = (ReconciliationResult)y;
+        ReconciliationResult resultLeft = (ReconciliationResult)x;
+        ReconciliationResult resultRight = (ReconciliationResult)y;
 
-        String textValue1 = temp1.FirstValue;
+        String textValue1 = resultLeft.FirstValue;
         // Null or empty FirstValue counts as 0, so "" sorts after "-1.5" when ascending.
         if (String.IsNullOrEmpty(textValue1))
         {
             textValue1 = "0";
         }
 
-        String textValue2 = temp2.FirstValue;
+        String textValue2 = resultRight.FirstValue;
         if (String.IsNullOrEmpty(textValue2)) { textValue2 = "0"; }
 
         // Parsed with the current culture; non-numeric text throws FormatException.

@@ -142,7 +142,7 @@ namespace EvveRen
                 dtBreakdownSummary.Columns.Add(new System.Data.DataColumn("Column3", typeof(int)));
                 dtBreakdownSummary.Columns.Add(new System.Data.DataColumn("Column4", typeof(string)));
 
-                int GrandTotal = 0;
+                int file1Subtotal = 0;
 
                 //giving text headers to Buttons
                 row = dtBreakdownSummary.NewRow();
@@ -175,7 +175,7 @@ namespace EvveRen
                     row[4] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchNonZero", TranslationSource.Instance.CurrentCulture);
                     dtBreakdownSummary.Rows.Add(row);
                     rowCounter++;
-                    GrandTotal += Reconciliation.rliRepository.file1NoMatch;
+                    file1Subtotal += Reconciliation.rliRepository.file1NoMatch;
 
                 }
 
@@ -191,7 +191,7 @@ namespace EvveRen
                     row[4] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchZeroValue", TranslationSource.Instance.CurrentCulture);
                     dtBreakdownSummary.Rows.Add(row);
                     rowCounter++;
-                    GrandTotal += Reconciliation.rliRepository.file1NoMatchZero;
+                    file1Subtotal += Reconciliation.rliRepository.file1NoMatchZero;
 
                 }
 
@@ -216,7 +216,7 @@ namespace EvveRen
                         row[4] = Reconciliation.rliRepository.MapCommentValueToStr(mValue);
                         dtBreakdownSummary.Rows.Add(row);
                         rowCounter++;
-                        GrandTotal += total;
+                        file1Subtotal += total;
                     }
 
                 }
@@ -232,7 +232,7 @@ namespace EvveRen
                     row[4] = EvveRen.Properties.Resources.ResourceManager.GetString("BreakdownSummaryTextHasPotentialMatch", TranslationSource.Instance.CurrentCulture);
                     dtBreakdownSummary.Rows.Add(row);
                     rowCounter++;
-                    GrandTotal += Reconciliation.rliRepository.file1PotentialMatches;
+                    file1Subtotal += Reconciliation.rliRepository.file1PotentialMatches;
                 }
 
 
@@ -241,13 +241,13 @@ namespace EvveRen
                 row = dtBreakdownSummary.NewRow();
                 row[0] = "";
                 row[1] = 0;
-                row[2] = GrandTotal;
+                row[2] = file1Subtotal;
                 row[3] = 0;
                 row[4] = "";
                 dtBreakdownSummary.Rows.Add(row);
                 rowCounter++;
 
-                int GrandTotal2 = 0;
+                int file2Subtotal = 0;
                 //giving text headers to Buttons
                 row = dtBreakdownSummary.NewRow();
                 row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("BreakdownSummaryTextFile2Text", TranslationSource.Instance.CurrentCulture) + " - " + Reconciliation.rliRepository.file2NameWithoutPath;
@@ -267,7 +267,7 @@ namespace EvveRen
                     row[4] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchNonZero", TranslationSource.Instance.CurrentCulture);
                     dtBreakdownSummary.Rows.Add(row);
                     rowCounter++;
-                    GrandTotal2 += Reconciliation.rliRepository.file2NoMatch;
+                    file2Subtotal += Reconciliation.rliRepository.file2NoMatch;
                 }
 
                 if (Reconciliation.rliRepository.file2NoMatchZero > 0)
@@ -282,7 +282,7 @@ namespace EvveRen
                     row[4] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchZeroValue", TranslationSource.Instance.CurrentCulture);
                     dtBreakdownSummary.Rows.Add(row);
                     rowCounter++;
-                    GrandTotal2 += Reconciliation.rliRepository.file2NoMatchZero;
+                    file2Subtotal += Reconciliation.rliRepository.file2NoMatchZero;
                 }
 
                 // This subtotal covers the file 2 no-match and zero-value rows only, since file 2
@@ -290,7 +290,7 @@ namespace EvveRen
                 row = dtBreakdownSummary.NewRow();
                 row[0] = "";
                 row[1] = 0;
-                row[2] = GrandTotal2;
+                row[2] = file2Subtotal;
                 row[3] = 0;
                 row[4] = "";
                 dtBreakdownSummary.Rows.Add(row);
@@ -742,7 +742,7 @@ namespace EvveRen
                 // This sums good matches with the combined potential, no match and zero-value
                 // counts. It fills the results-lines column and is added to the output total
                 // below. Example: 10 + 1 + 5 + 0 = 16.
-                int unmatched = Reconciliation.rliRepository.goodMatches + potentialMatchesFull + noMatchesFull + zerosFull;
+                int resultLines = Reconciliation.rliRepository.goodMatches + potentialMatchesFull + noMatchesFull + zerosFull;
 
                 row = dtSummary.NewRow();
                 rowCounter += 1;
@@ -756,7 +756,7 @@ namespace EvveRen
                     row[howManyColumnsToUse] = linesFile3;
                     howManyColumnsToUse++;
                 }
-                row[howManyColumnsToUse] = unmatched;
+                row[howManyColumnsToUse] = resultLines;
                 howManyColumnsToUse++;
                 row[howManyColumnsToUse] = RowsSkippedTotal;
                 howManyColumnsToUse++;
@@ -909,7 +909,7 @@ namespace EvveRen
                 }
                 howManyColumnsToUse++;
                 howManyColumnsToUse++;
-                row[howManyColumnsToUse] = unmatched;
+                row[howManyColumnsToUse] = resultLines;
                 dtSummary.Rows.Add(row);
 
 
@@ -991,7 +991,7 @@ namespace EvveRen
                 // 1, no match 3 and 2, zeros 0. This gives 16 + 14 = 30 input lines and 16 + 3 +
                 // 10 + 1 = 30 output lines. The two totals agree only when file 2's potential
                 // count equals file 1's and no file 3 lines are counted.
-                int totalLinesFullTwo = unmatched + RowsSkippedTotal + Reconciliation.rliRepository.goodMatches + Reconciliation.rliRepository.file1PotentialMatches;
+                int totalLinesFullTwo = resultLines + RowsSkippedTotal + Reconciliation.rliRepository.goodMatches + Reconciliation.rliRepository.file1PotentialMatches;
 
                 row = dtSummary.NewRow();
                 rowCounter += 1;
@@ -1022,7 +1022,7 @@ namespace EvveRen
 
                 // This mirrors the file 1 section of the breakdown table without button codes. The
                 // rows and the subtotal must stay consistent with PopulateBreakdownSummary.
-                int fullUnMatched = 0;
+                int file1Subtotal = 0;
 
                 row = dtSummary.NewRow();
                 row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextFile1Text", TranslationSource.Instance.CurrentCulture) + " - " + Reconciliation.rliRepository.file1NameWithoutPath;
@@ -1035,7 +1035,7 @@ namespace EvveRen
                     row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchNonZero", TranslationSource.Instance.CurrentCulture);
                     row[1] = Reconciliation.rliRepository.file1NoMatch;
                     dtSummary.Rows.Add(row);
-                    fullUnMatched +=  Reconciliation.rliRepository.file1NoMatch;
+                    file1Subtotal +=  Reconciliation.rliRepository.file1NoMatch;
                 }
 
                 if (Reconciliation.rliRepository.file1NoMatchZero > 0)
@@ -1044,7 +1044,7 @@ namespace EvveRen
                     row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchZeroValue", TranslationSource.Instance.CurrentCulture);
                     row[1] = Reconciliation.rliRepository.file1NoMatchZero;
                     dtSummary.Rows.Add(row);
-                    fullUnMatched += Reconciliation.rliRepository.file1NoMatchZero;
+                    file1Subtotal += Reconciliation.rliRepository.file1NoMatchZero;
                 }
 
 
@@ -1058,7 +1058,7 @@ namespace EvveRen
            
                         row[1] = total;
                         dtSummary.Rows.Add(row);
-                        fullUnMatched += total;
+                        file1Subtotal += total;
                     }
                     
                 }
@@ -1068,16 +1068,16 @@ namespace EvveRen
                     row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextHasPotentialMatch", TranslationSource.Instance.CurrentCulture);
                     row[1] = Reconciliation.rliRepository.file1PotentialMatches;
                     dtSummary.Rows.Add(row);
-                    fullUnMatched += Reconciliation.rliRepository.file1PotentialMatches;
+                    file1Subtotal += Reconciliation.rliRepository.file1PotentialMatches;
                 }
 
                 row = dtSummary.NewRow();
                 row[0] = "";
-                row[1] = fullUnMatched;
+                row[1] = file1Subtotal;
                 dtSummary.Rows.Add(row);
 
                 // As in the breakdown table, file 2 lists only its no-match and zero-value rows.
-                int fullUnMatchedTwo = 0;
+                int file2Subtotal = 0;
 
                 row = dtSummary.NewRow();
                 row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextFile2Text", TranslationSource.Instance.CurrentCulture) + " - " + Reconciliation.rliRepository.file2NameWithoutPath;
@@ -1089,7 +1089,7 @@ namespace EvveRen
                     row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchNonZero", TranslationSource.Instance.CurrentCulture);
                     row[1] = Reconciliation.rliRepository.file2NoMatch;
                     dtSummary.Rows.Add(row);
-                    fullUnMatchedTwo += Reconciliation.rliRepository.file2NoMatch;
+                    file2Subtotal += Reconciliation.rliRepository.file2NoMatch;
                 }
 
                 if (Reconciliation.rliRepository.file2NoMatchZero > 0)
@@ -1098,12 +1098,12 @@ namespace EvveRen
                     row[0] = EvveRen.Properties.Resources.ResourceManager.GetString("SummaryTextNoMatchZeroValue", TranslationSource.Instance.CurrentCulture);
                     row[1] = Reconciliation.rliRepository.file2NoMatchZero;
                     dtSummary.Rows.Add(row);
-                    fullUnMatchedTwo += Reconciliation.rliRepository.file2NoMatchZero;
+                    file2Subtotal += Reconciliation.rliRepository.file2NoMatchZero;
                 }
 
                 row = dtSummary.NewRow();
                 row[0] = "";
-                row[1] = fullUnMatchedTwo;
+                row[1] = file2Subtotal;
                 dtSummary.Rows.Add(row);
 
                 row = dtSummary.NewRow();

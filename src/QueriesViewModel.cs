@@ -27,7 +27,7 @@ namespace EvveRen
         {
             if (Reconciliation.rliRepository != null)
             {
-                DataTable DtTemp = new DataTable();
+                DataTable queriesTable = new DataTable();
                 DataRow dataRow = null;
                 String separator = Reconciliation.rliRepository.file1FieldSeparator;
                 // The type lookup below reads file1queryTypes, so mapping is run first when it has
@@ -37,15 +37,15 @@ namespace EvveRen
                     QueriesContent.MapQueryTypes();
                 }
                 int maxColumns = 3;
-                DtTemp.Columns.Add(new DataColumn("Column0", typeof(string)));
-                DtTemp.Columns.Add(new DataColumn("Column1", typeof(string)));
-                DtTemp.Columns.Add(new DataColumn("Column2", typeof(string)));
+                queriesTable.Columns.Add(new DataColumn("Column0", typeof(string)));
+                queriesTable.Columns.Add(new DataColumn("Column1", typeof(string)));
+                queriesTable.Columns.Add(new DataColumn("Column2", typeof(string)));
                 int columnOffset = 2;
                 // The first row is a label row: "Row" in the line-number column and the other
                 // cells empty.
-                dataRow = DtTemp.NewRow();
+                dataRow = queriesTable.NewRow();
                 dataRow[0] = "Row";
-                DtTemp.Rows.Add(dataRow);
+                queriesTable.Rows.Add(dataRow);
                 // One list holds the lines of both files; Item1 picks the file (1 here), so
                 // entries for file 2 or any other value are skipped.
                 foreach (Tuple<int, int, string> tuple in Reconciliation.rliRepository.queriesExclusionsContentList)
@@ -65,7 +65,7 @@ namespace EvveRen
                         // set.
                         if (queryType <= 1 || showWarnings)
                         {
-                            dataRow = DtTemp.NewRow();
+                            dataRow = queriesTable.NewRow();
                             String[] fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
 
                             // Widens the table to fit this line, e.g. 4 fields with the offset of
@@ -75,13 +75,13 @@ namespace EvveRen
                             {/* when the number of fields is bigger than the number of columns, need to increase the number of columns */
                                 for (int c = maxColumns; c < fields.Length + columnOffset; c++)
                                 {
-                                    String nomeColumn = "Column" + c.ToString();
-                                    DtTemp.Columns.Add(new DataColumn(nomeColumn, typeof(string)));
+                                    String columnName = "Column" + c.ToString();
+                                    queriesTable.Columns.Add(new DataColumn(columnName, typeof(string)));
                                 }
                                 maxColumns = fields.Length + columnOffset;
                                 // A fresh row is created after widening so the row holding these
                                 // fields is made from the table with all the new columns.
-                                dataRow = DtTemp.NewRow();
+                                dataRow = queriesTable.NewRow();
                             }
                             // Column 0 is the line number, column 1 the query type, and the parsed
                             // fields start at columnOffset.
@@ -91,13 +91,13 @@ namespace EvveRen
                             {
                                 dataRow[j + columnOffset] = fields[j];
                             }
-                            DtTemp.Rows.Add(dataRow);
+                            queriesTable.Rows.Add(dataRow);
                         }
                     }
                 }
                 // The table is replaced as a whole, which raises the change notification for
                 // DTQueriesFile1 only.
-                DTQueriesFile1 = DtTemp;
+                DTQueriesFile1 = queriesTable;
             }
             else
             {
@@ -109,7 +109,7 @@ namespace EvveRen
         {
             if (Reconciliation.rliRepository != null)
             {
-                DataTable DtTemp = new DataTable();
+                DataTable queriesTable = new DataTable();
                 DataRow dataRow = null;
                 if (!Reconciliation.rliRepository.queryTypesMapped)
                 {
@@ -117,13 +117,13 @@ namespace EvveRen
                 }
                 String separator = Reconciliation.rliRepository.file2FieldSeparator;
                 int maxColumns = 3;
-                DtTemp.Columns.Add(new DataColumn("Column0", typeof(string)));
-                DtTemp.Columns.Add(new DataColumn("Column1", typeof(string)));
-                DtTemp.Columns.Add(new DataColumn("Column2", typeof(string)));
+                queriesTable.Columns.Add(new DataColumn("Column0", typeof(string)));
+                queriesTable.Columns.Add(new DataColumn("Column1", typeof(string)));
+                queriesTable.Columns.Add(new DataColumn("Column2", typeof(string)));
                 int columnOffset = 2;
-                dataRow = DtTemp.NewRow();
+                dataRow = queriesTable.NewRow();
                 dataRow[0] = "Row";
-                DtTemp.Rows.Add(dataRow);
+                queriesTable.Rows.Add(dataRow);
                 foreach (Tuple<int, int, string> tuple in Reconciliation.rliRepository.queriesExclusionsContentList)
                 {// table, row, content
                     int table = tuple.Item1;
@@ -138,18 +138,18 @@ namespace EvveRen
                         }
                         if (queryType <= 1 || showWarnings)
                         {
-                            dataRow = DtTemp.NewRow();
+                            dataRow = queriesTable.NewRow();
                             String[] fields = Reconciliation.ParseMalformedLine(content, separator) ?? new string[] { content };
 
                             if (fields.Length + columnOffset > maxColumns)
                             {/* when the number of fields is bigger than the number of columns, need to increase the number of columns */
                                 for (int c = maxColumns; c < fields.Length + columnOffset; c++)
                                 {
-                                    String nomeColumn = "Column" + c.ToString();
-                                    DtTemp.Columns.Add(new DataColumn(nomeColumn, typeof(string)));
+                                    String columnName = "Column" + c.ToString();
+                                    queriesTable.Columns.Add(new DataColumn(columnName, typeof(string)));
                                 }
                                 maxColumns = fields.Length + columnOffset;
-                                dataRow = DtTemp.NewRow();
+                                dataRow = queriesTable.NewRow();
                             }
                             dataRow[0] = row;
                             dataRow[1] = queryType;
@@ -157,11 +157,11 @@ namespace EvveRen
                             {
                                 dataRow[j + columnOffset] = fields[j];
                             }
-                            DtTemp.Rows.Add(dataRow);
+                            queriesTable.Rows.Add(dataRow);
                         }
                     }
                 }
-                DTQueriesFile2 = DtTemp;
+                DTQueriesFile2 = queriesTable;
             }
             else
             {

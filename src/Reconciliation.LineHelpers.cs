@@ -87,14 +87,14 @@ namespace EvveRen
                 bool parsedLine = false;
 
                 // read the CSV and get line x
-                using (TextFieldParser t = new TextFieldParser(currentFileName))
+                using (TextFieldParser parser = new TextFieldParser(currentFileName))
                 {
 
-                    t.SetDelimiters(new string[] { currentFieldSeparator });
+                    parser.SetDelimiters(new string[] { currentFieldSeparator });
 
                     int rowCounter = 1; // set the start row (row 1)
 
-                    while (!t.EndOfData)
+                    while (!parser.EndOfData)
                     {
 
                         string[] currentRow;
@@ -102,14 +102,14 @@ namespace EvveRen
 
                         try
                         {
-                            currentRow = t.ReadFields();
+                            currentRow = parser.ReadFields();
                             parsedLine = true;
                         }
                         catch (MalformedLineException)
                         {
                             // ErrorLine holds the raw text of the line ReadFields rejected; this
                             // gives it a second, looser parse.
-                            currentRow = ParseMalformedLine(t.ErrorLine, currentFieldSeparator);
+                            currentRow = ParseMalformedLine(parser.ErrorLine, currentFieldSeparator);
                         }
 
                         if (rowCounter == rowId)
@@ -125,7 +125,7 @@ namespace EvveRen
                             {
                                 // quoted line can't be parsed, but we want this line anyway
 
-                                string quotedLine = t.ErrorLine;
+                                string quotedLine = parser.ErrorLine;
 
                                 if (!string.IsNullOrEmpty(quotedLine))
                                 {
@@ -401,17 +401,17 @@ namespace EvveRen
             // Construct a TextFieldParser from the string
             // The repaired text is parsed from an in-memory UTF-8 copy rather than from the source
             // file.
-            TextFieldParser parser1 = new TextFieldParser(new MemoryStream(Encoding.UTF8.GetBytes(brokenLineFixed)));
+            TextFieldParser parser = new TextFieldParser(new MemoryStream(Encoding.UTF8.GetBytes(brokenLineFixed)));
 
             // Lines beginning with # are treated as comments by the parser.
-            parser1.CommentTokens = new string[] { "#" };
-            parser1.SetDelimiters(new string[] { fieldSeparator });
-            parser1.HasFieldsEnclosedInQuotes = true;
+            parser.CommentTokens = new string[] { "#" };
+            parser.SetDelimiters(new string[] { fieldSeparator });
+            parser.HasFieldsEnclosedInQuotes = true;
 
             bool passedColumns = false;
             try
             {
-                returnValue = parser1.ReadFields();
+                returnValue = parser.ReadFields();
                 passedColumns = true;
             }
             catch (Exception)

@@ -21,7 +21,7 @@ namespace EvveRen
         private string m_SecondDetails = string.Empty;
         private bool m_Accepted = false;
         private int m_AuditValue = 0;
-        private ReconciliationResult temp_ReconciliationResult;
+        private ReconciliationResult snapshot;
         private bool m_Editing = false;
 
         public int FirstId { get; set; }
@@ -346,7 +346,7 @@ namespace EvveRen
                 // MemberwiseClone is a shallow copy. The snapshot only needs the string and int
                 // fields, so it keeps the pre-edit values even after later setter calls replace
                 // this object's fields.
-                temp_ReconciliationResult = this.MemberwiseClone() as ReconciliationResult;
+                snapshot = this.MemberwiseClone() as ReconciliationResult;
                 m_Editing = true;
             }
         }
@@ -358,33 +358,33 @@ namespace EvveRen
                 // Restoring goes through the public setters, so date and value checks, audit flags
                 // and change notifications run again for each field that differs. An empty date or
                 // value fails those checks, so it is put back directly.
-                FirstId = temp_ReconciliationResult.FirstId;
-                Accepted = temp_ReconciliationResult.Accepted;
-                FirstRowId = temp_ReconciliationResult.FirstRowId;
-                FirstFileId = temp_ReconciliationResult.FirstFileId;
-                if (temp_ReconciliationResult.FirstDate.Length == 0) { m_FirstDate = ""; NotifyPropertyChanged("FirstDate"); }
-                FirstDate = temp_ReconciliationResult.FirstDate;
-                FirstReference = temp_ReconciliationResult.FirstReference;
-                FirstDetails = temp_ReconciliationResult.FirstDetails;
-                if (temp_ReconciliationResult.FirstValue.Length == 0) { m_FirstValue = ""; NotifyPropertyChanged("FirstValue"); }
-                FirstValue = temp_ReconciliationResult.FirstValue;
-                FirstResult = temp_ReconciliationResult.FirstResult;
-                PotentialMatches = temp_ReconciliationResult.PotentialMatches;
-                SecondId = temp_ReconciliationResult.SecondId;
-                SecondRowId = temp_ReconciliationResult.SecondRowId;
-                SecondFileId = temp_ReconciliationResult.SecondFileId;
-                if (temp_ReconciliationResult.SecondDate.Length == 0) { m_SecondDate = ""; NotifyPropertyChanged("SecondDate"); }
-                SecondDate = temp_ReconciliationResult.SecondDate;
-                SecondReference = temp_ReconciliationResult.SecondReference;
-                SecondDetails = temp_ReconciliationResult.SecondDetails;
-                if (temp_ReconciliationResult.SecondValue.Length == 0) { m_SecondValue = ""; NotifyPropertyChanged("SecondValue"); }
-                SecondValue = temp_ReconciliationResult.SecondValue;
-                MatchingComments = temp_ReconciliationResult.MatchingComments;
-                UserComment = temp_ReconciliationResult.UserComment;
+                FirstId = snapshot.FirstId;
+                Accepted = snapshot.Accepted;
+                FirstRowId = snapshot.FirstRowId;
+                FirstFileId = snapshot.FirstFileId;
+                if (snapshot.FirstDate.Length == 0) { m_FirstDate = ""; NotifyPropertyChanged("FirstDate"); }
+                FirstDate = snapshot.FirstDate;
+                FirstReference = snapshot.FirstReference;
+                FirstDetails = snapshot.FirstDetails;
+                if (snapshot.FirstValue.Length == 0) { m_FirstValue = ""; NotifyPropertyChanged("FirstValue"); }
+                FirstValue = snapshot.FirstValue;
+                FirstResult = snapshot.FirstResult;
+                PotentialMatches = snapshot.PotentialMatches;
+                SecondId = snapshot.SecondId;
+                SecondRowId = snapshot.SecondRowId;
+                SecondFileId = snapshot.SecondFileId;
+                if (snapshot.SecondDate.Length == 0) { m_SecondDate = ""; NotifyPropertyChanged("SecondDate"); }
+                SecondDate = snapshot.SecondDate;
+                SecondReference = snapshot.SecondReference;
+                SecondDetails = snapshot.SecondDetails;
+                if (snapshot.SecondValue.Length == 0) { m_SecondValue = ""; NotifyPropertyChanged("SecondValue"); }
+                SecondValue = snapshot.SecondValue;
+                MatchingComments = snapshot.MatchingComments;
+                UserComment = snapshot.UserComment;
                 // AuditValue is restored after the date, reference, details, value and comment
                 // setters, so the snapshot replaces any audit bits those setters OR in while restoring.
-                AuditValue = temp_ReconciliationResult.AuditValue;
-                MatchingType = temp_ReconciliationResult.MatchingType;
+                AuditValue = snapshot.AuditValue;
+                MatchingType = snapshot.MatchingType;
                 m_Editing = false;
             }
         }
@@ -393,7 +393,7 @@ namespace EvveRen
         {
             if (m_Editing)
             {
-                temp_ReconciliationResult = null;
+                snapshot = null;
                 m_Editing = false;
             }
 
@@ -401,9 +401,9 @@ namespace EvveRen
             if (m_AuditValue != 0)
             {
                 // The application's main window must be a MainWindow, or this cast throws.
-                MainWindow rMainwindow = (MainWindow)System.Windows.Application.Current.MainWindow;
-                rMainwindow.PopulateResolutionEditsNumber();
-                rMainwindow.UpdateUnsavedDataToTrue();
+                MainWindow mainWindow = (MainWindow)System.Windows.Application.Current.MainWindow;
+                mainWindow.PopulateResolutionEditsNumber();
+                mainWindow.UpdateUnsavedDataToTrue();
             }
         }
     }
